@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Collections;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -19,10 +20,10 @@ namespace Zenrolor.Gui.Run.Global
 		private static readonly AppConfigHandler instance = new AppConfigHandler();
 
 		/// <summary>
-		/// The menu that CreateMainMenu made, kept while ReBuilderMenu runs, so that system items
-		/// go on running their commands.
+		/// The items of the menu that CreateMainMenu made, kept while ReBuilderMenu runs, so that
+		/// system items go on running their commands.
 		/// </summary>
-		private ToolStrip systemMenu;
+		private ToolStripItem[] systemItems;
 
 		private AppConfigHandler()
 		{
@@ -115,11 +116,9 @@ namespace Zenrolor.Gui.Run.Global
 		{
 			if (node == root)
 			{
-				systemMenu = new ToolStrip();
-				while (menu.Items.Count > 0)
-				{
-					systemMenu.Items.Add(menu.Items[0]);
-				}
+				systemItems = new ToolStripItem[menu.Items.Count];
+				menu.Items.CopyTo(systemItems, 0);
+				menu.Items.Clear();
 			}
 			foreach (TreeNode child in node.Nodes)
 			{
@@ -135,12 +134,12 @@ namespace Zenrolor.Gui.Run.Global
 				if (config.IsSystem)
 				{
 					//系统菜单项执行原始菜单中同名项的命令；原始菜单中没有的项（如无权限）不显示
-					ToolStripItem[] systemItems = systemMenu.Items.Find(config.ID, true);
-					if (systemItems.Length == 0)
+					ToolStripItem systemItem = FindItem(systemItems, config.ID);
+					if (systemItem == null)
 					{
 						continue;
 					}
-					item.Click += delegate { systemItems[0].PerformClick(); };
+					item.Click += delegate { systemItem.PerformClick(); };
 				}
 				else if (!string.IsNullOrEmpty(config.FormFile))
 				{
@@ -176,17 +175,39 @@ namespace Zenrolor.Gui.Run.Global
 					toolStrip.Items.Add(new ToolStripSeparator());
 					continue;
 				}
-				ToolStripItem[] menuItems = topMenu.Items.Find(config.ID, true);
-				if (menuItems.Length == 0)
+				ToolStripItem menuItem = FindItem(topMenu.Items, config.ID);
+				if (menuItem == null)
 				{
 					continue;
 				}
-				ToolStripButton button = new ToolStripButton(config.Text, config.Img, delegate { menuItems[0].PerformClick(); });
+				ToolStripButton button = new ToolStripButton(config.Text, config.Img, delegate { menuItem.PerformClick(); });
 				button.Name = config.ID;
 				button.ToolTipText = config.Text;
 				button.DisplayStyle = config.Img != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
 				toolStrip.Items.Add(button);
 			}
+		}
+
+		/// <summary>
+		/// The first item, at any depth, whose Name is name, else null; Mono's
+		/// ToolStripItemCollection.Find does not search the drop-down items.
+		/// </summary>
+		private static ToolStripItem FindItem(IEnumerable items, string name)
+		{
+			foreach (ToolStripItem item in items)
+			{
+				if (item.Name == name)
+				{
+					return item;
+				}
+				ToolStripMenuItem menuItem = item as ToolStripMenuItem;
+				ToolStripItem found = menuItem != null ? FindItem(menuItem.DropDownItems, name) : null;
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return null;
 		}
 
 		/// <summary>
