@@ -200,6 +200,18 @@ namespace Zenrolor.Tests
 		}
 
 		[Fact]
+		public void DialogFormsOpenModalAndAreNotKept()
+		{
+			Start();
+			RunConfigMenuItem item = new RunConfigMenuItem();
+			item.ID = "Pump";
+			item.FormFile = AddForm("Pump", "泵站");
+			item.ShowType = FormShowType.Dialog;
+			Assert.Equal("泵站", Answer(DialogResult.OK, () => AppConfigHandler.Instance.OpenForm(item)));
+			Assert.Empty(Workbench.ViewContentDic);
+		}
+
+		[Fact]
 		public void StartOpensTheAutoLoadFormsOfTheSavedMenu()
 		{
 			RunConfigMenuItem item = new RunConfigMenuItem();
