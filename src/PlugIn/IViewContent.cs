@@ -5,7 +5,7 @@ namespace Zenrolor.PlugIn.View
 	/// <summary>
 	/// 视图
 	/// </summary>
-	public interface IViewContent : IDisposable
+	public interface IViewContent
 	{
 		/// <summary>
 		/// The IWorkbenchWindow that shows the view.
