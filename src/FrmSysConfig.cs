@@ -395,10 +395,14 @@ namespace Zenrolor.Gui.Run.ViewContent
                 {
                     item.Text = selectNode.Text;
                     // The icon is replaced only when the dialog returns a path to an existing
-                    // file; otherwise the current image is kept.
+                    // file; otherwise the current image is kept. The image is copied so that the
+                    // icon file is not left open.
                     if (!string.IsNullOrEmpty(frm.NodeImg) && File.Exists(frm.NodeImg))
                     {
-                        item.Img = Image.FromFile(frm.NodeImg);
+                        using (Image img = Image.FromFile(frm.NodeImg))
+                        {
+                            item.Img = new Bitmap(img);
+                        }
                     }
                     item.ShowType = (FormShowType)frm.ShowType;
                     item.ShortCut = frm.ShortCut;

@@ -31,7 +31,10 @@ namespace Zenrolor.Gui.Run.Global
 			{
 				if (img == null && File.Exists(ICON))
 				{
-					img = Image.FromFile(ICON);
+					using (Image file = Image.FromFile(ICON))
+					{
+						img = new Bitmap(file);
+					}
 				}
 				return img;
 			}
