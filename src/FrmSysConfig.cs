@@ -739,7 +739,7 @@ namespace Zenrolor.Gui.Run.ViewContent
 
         private void btnApply_Click(object sender, EventArgs e)
         {
-            // Open views are closed before the toolbar is rebuilt.
+            // Open views are closed before the menu is rebuilt.
             WorkbenchSingleton.Workbench.CloseAllKeysView();
             TreeNode originalNode = new TreeNode();
 
