@@ -77,9 +77,8 @@ namespace Zenrolor.Gui.Run.ViewContent
             DialogResult result = MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result == DialogResult.Yes)
             {
-                // CloseFlag is cleared before closing the form, presumably so the workbench's
-                // close handling does not ask again; ExitThread then ends the message loop on this
-                // thread.
+                // CloseFlag is cleared before closing the form, so the workbench's close handling
+                // does not ask again; ExitThread then ends the message loop on this thread.
                 WorkbenchSingleton.Workbench.CloseFlag = false;
                 (WorkbenchSingleton.Workbench as Form).Close();
                 System.Windows.Forms.Application.ExitThread();
